@@ -1,0 +1,10 @@
+using UnityEngine;
+using GameJolt.API;
+using UnityEngine.SocialPlatforms;
+
+/// <summary>
+/// Declares no members, so this component adds no behaviour.
+/// </summary>
+public class AchivementManager : MonoBehaviour {
+
+}
