@@ -1,6 +1,4 @@
 using UnityEngine;
-using GameJolt.API;
-using UnityEngine.SocialPlatforms;
 
 /// <summary>
 /// Declares no members, so this component adds no behaviour.

@@ -25,7 +25,7 @@ public class LevelSpriteChanger : MonoBehaviour {
 
 		else if(gameObject.tag == "Volume")
 		{
-			// The stored volume state 0 to 2 is shifted to sprite slots 1 to 3.
+			// The stored volume state 0 or 1 is shifted to sprite slots 1 and 2.
 			// VolumeManager(false) then redraws the icon without toggling the sound.
 			SetLevelSprite((int)PlayerPrefs.GetFloat("VolumeStatus", 1) + 1); 
 			GameObject.FindGameObjectWithTag("Saver").GetComponent<SaveLevelInformation>().VolumeManager(false);

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class SaveLevelInformation : MonoBehaviour {
+public partial class SaveLevelInformation : MonoBehaviour {
 
 	//Level Information
 	public int levelNum;
