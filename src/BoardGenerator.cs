@@ -210,6 +210,8 @@ public class BoardGenerator : MonoBehaviour {
 	void CreateLevel(){
 		GameObject tempLevel = Instantiate (levelsObj[genIndex], levelLocations[genIndex], transform.rotation)as GameObject;
 		tempLevel.GetComponent<LevelInformation> ().levelNum = genIndex;
+		// draw the stars won on this level
+		tempLevel.GetComponent<StarManager> ().CreateStar ();
 
 		// here while generating we gray or color according to player status
 		tempLevel.GetComponent<LevelInformation> ().SetLock ();
