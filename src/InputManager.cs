@@ -197,8 +197,8 @@ public class InputManager : MonoBehaviour {
 				}
 				else if(hit.transform.tag == "Sure")
 				{
-					// The prompt is only dismissed while isRateUsPresent is false.
-					if(isRateUsPresent)
+					// The prompt is only dismissed while isRateUsPresent is true.
+					if(!isRateUsPresent)
 						return; 
 					GetComponent<AudioSource>().PlayOneShot(clickSound);
 					GameObject goTemp = GameObject.FindGameObjectWithTag("RateUs"); 

@@ -9,13 +9,16 @@ using Xunit;
 static class Play {
 	static StringWriter console = new StringWriter();
 
-	// A new run at Splash with fresh PlayerPrefs, after the prefs given as key, value pairs.
-	public static void Start(params object[] prefs) {
+	// A new run at Splash with fresh PlayerPrefs, after the prefs given as key, value pairs; returns
+	// what the console showed.
+	public static string Start(params object[] prefs) {
 		PlayerPrefs.DeleteAll();
 		for(int i = 0; i < prefs.Length; i += 2)
 			PlayerPrefs.SetInt((string)prefs[i], (int)prefs[i + 1]);
+		console.GetStringBuilder().Clear();
 		Console.SetOut(console);
 		Program.Start();
+		return console.ToString();
 	}
 
 	// Runs the commands; returns what the console showed meanwhile, then the screen.
