@@ -41,7 +41,6 @@ namespace UnityEngine {
 			frame = 0;
 			Time.time = 0;
 			quitRequested = false;
-			pendingScene = null;
 			AudioListener.pause = false;
 			Input.EndFrame();
 			Random.Seed();

@@ -28,9 +28,6 @@ namespace UnityEngine {
 		public override int GetHashCode() {
 			return base.GetHashCode();
 		}
-		public override string ToString() {
-			return name;
-		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
 			GameObject copy = Engine.Copy((GameObject)original);
@@ -162,9 +159,6 @@ namespace UnityEngine {
 		}
 		public void InvokeRepeating(string methodName, float time, float repeatRate) {
 			Engine.Schedule(this, methodName, time, repeatRate);
-		}
-		public void CancelInvoke() {
-			Engine.invokes.RemoveAll(i => i.target == this);
 		}
 		public void CancelInvoke(string methodName) {
 			Engine.invokes.RemoveAll(i => i.target == this && i.method == methodName);
