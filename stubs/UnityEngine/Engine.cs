@@ -96,6 +96,7 @@ namespace UnityEngine {
 			foreach(Object o in doomed.ToArray())
 				DestroyNow(o);
 			doomed.Clear();
+			Sweep();
 			if(pendingScene != null)
 				Load(pendingScene);
 			Input.EndFrame();
@@ -106,6 +107,7 @@ namespace UnityEngine {
 			foreach(GameObject go in roots.ToArray())
 				if(!go.keep)
 					DestroyNow(go);
+			Sweep();
 			Application.loadedLevelName = scene;
 			Application.loadedLevel = Array.IndexOf(buildOrder, scene);
 			building = true;
@@ -131,6 +133,10 @@ namespace UnityEngine {
 			}
 			else if(o is Component c)
 				c.gameObject.components.Remove(c);
+		}
+
+		// Drops the destroyed components and their pending invokes, once after a batch.
+		static void Sweep() {
 			components.RemoveAll(c => c.destroyed);
 			invokes.RemoveAll(i => i.target.destroyed);
 		}
