@@ -146,8 +146,9 @@ public partial class SaveLevelInformation : MonoBehaviour {
 			newHighscore = true;
 		}
 
-		// Written unconditionally, so a worse result overwrites a better stored rating.
-		PlayerPrefs.SetInt(temp,starsWon);
+		// Written on a first clear or a better result, so a worse replay keeps the stored rating.
+		if(prevHighscore == 10 || prevHighscore < starsWon)
+			PlayerPrefs.SetInt(temp,starsWon);
 
 	}
 

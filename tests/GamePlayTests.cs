@@ -75,6 +75,11 @@ public class GamePlayTests {
 		Assert.Null(GameObject.FindGameObjectWithTag("AfterWinHolder"));
 		Play.Type("up");
 		Assert.NotNull(GameObject.FindGameObjectWithTag("AfterWinHolder"));
+		Play.Tap("Restart(Clone)");
+		Play.Type("wait 20");
+		Drag(0, 1, 3, 2);
+		Assert.Equal(2, Saver.GetNumOfStarsWon());
+		Assert.Equal(3, PlayerPrefs.GetInt("10"));
 		Play.Type("key Escape", "wait 2.5", "tap 136 444", "wait 1");
 		Assert.Equal("World", Application.loadedLevelName);
 		Assert.False(GameObject.FindGameObjectsWithTag("Level")[1].transform.Find("Block").gameObject.activeSelf);
