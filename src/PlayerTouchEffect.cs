@@ -18,7 +18,7 @@ public class PlayerTouchEffect : MonoBehaviour {
 	void Update () {
 		if(canAnim)
 		{
-			// Each frame eases from the current scale, and the step grows with time since Start.
+			// Each frame eases from the current scale, and the step grows with time since StartAnim.
 			// Once it matches destinationScale the scale snaps back to 0.7.
 			scale = Vector3.Lerp(scale, destinationScale, (Time.time - startTime) * speed); 
 			transform.localScale = scale; 
@@ -35,5 +35,6 @@ public class PlayerTouchEffect : MonoBehaviour {
 	public void StartAnim()
 	{
 		canAnim = true; 
+		startTime = Time.time; 
 	}
 }

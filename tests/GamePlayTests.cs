@@ -53,6 +53,11 @@ public class GamePlayTests {
 		GameObject second = GameObject.FindGameObjectsWithTag("Player")[1];
 		Assert.True(second.transform.Find("LeftConnector").gameObject.activeSelf);
 		Assert.False(second.transform.Find("RightConnector").gameObject.activeSelf);
+		PlayerTouchEffect effect = second.transform.Find("Anim").GetComponent<PlayerTouchEffect>();
+		Play.Type("wait 1");
+		effect.StartAnim();
+		Play.Type("wait 0.02");
+		Assert.True(effect.canAnim);
 		Play.Type("tap " + At(1), "wait 0.1");
 		Assert.Equal(new[] { 0, 1 }, PathShown());
 		Assert.False(Play.Get<BrainOfGame>("Board").playerWonGame);
