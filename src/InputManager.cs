@@ -232,7 +232,6 @@ public class InputManager : MonoBehaviour {
 			{
 				if(isProPresent)
 				{
-                    GetComponent<AudioSource>().PlayOneShot(clickSound);
 					GameObject goTemp = GameObject.FindGameObjectWithTag("ProFeatures"); 
 					isProPresent = false;
 					Destroy(goTemp); 
@@ -240,7 +239,6 @@ public class InputManager : MonoBehaviour {
 
 				else if(isRateUsPresent)
 				{
-                    GetComponent<AudioSource>().PlayOneShot(clickSound);
 					GameObject goTemp = GameObject.FindGameObjectWithTag("RateUs"); 
 					isRateUsPresent = false; 
 					Destroy(goTemp);
@@ -296,7 +294,6 @@ public class InputManager : MonoBehaviour {
 
 				else 
 				{
-                    GetComponent<AudioSource>().PlayOneShot(clickSound);
 					Instantiate(pauseOption, new Vector3(0, 0, -5), transform.rotation);
 					isPausePresent = true;
 				}
