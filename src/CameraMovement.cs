@@ -22,9 +22,9 @@ public class CameraMovement : MonoBehaviour {
 		sceneIndex = 0;
 		sceneLimit = numOfCards;
 		Vector2 botleft = Camera.main.ScreenToWorldPoint(new Vector2(0, 0) );
-		Vector2 topleft = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0) );
+		Vector2 botright = Camera.main.ScreenToWorldPoint(new Vector2(Screen.width, 0) );
 		// Uses the width in world units, so each page is exactly one screen wide.
-		horizontalScreenSize = topleft.x - botleft.x;
+		horizontalScreenSize = botright.x - botleft.x;
 		pageCounter = GameObject.FindGameObjectWithTag("PageCounter");
 
 	}
