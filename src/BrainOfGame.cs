@@ -370,12 +370,12 @@ public class BrainOfGame : MonoBehaviour {
 			connection = new int[arr.Length];
 
 			//Copy into an array
-			int yoyo = 0;
+			int arrIndex = 0;
 			// Pops until startPosition, which is at the bottom of the stack, leaving arr in
 			// end-to-start order.
 			while (true) {
 				int x = path.Pop ();
-				arr [yoyo++] = x;
+				arr [arrIndex++] = x;
 				if (x == startPosition) {
 					break;
 				}

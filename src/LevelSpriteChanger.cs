@@ -5,7 +5,7 @@ public class LevelSpriteChanger : MonoBehaviour {
 	public bool userDefinedStar; 
 	// Use this for initialization
 	void Start () {
-		Whoo(); 
+		SetInitialSprite(); 
 	}
 
 	public void SetLevelSprite(int index)
@@ -14,7 +14,7 @@ public class LevelSpriteChanger : MonoBehaviour {
 		gameObject.GetComponent<SpriteRenderer>().sprite = levels[index-1];  
 	}
 	
-	public void Whoo(){
+	public void SetInitialSprite(){
 		GameObject goLevelStateSaver = GameObject.FindGameObjectWithTag("Saver"); 
 		SaveLevelInformation levelLoader = goLevelStateSaver.GetComponent<SaveLevelInformation>(); 
 		
@@ -33,7 +33,7 @@ public class LevelSpriteChanger : MonoBehaviour {
 
 		
 	}
-	public void Whoo2(){
+	public void SetWorldSprite(){
 		GameObject goLevelStateSaver = GameObject.FindGameObjectWithTag("Saver"); 
 		SaveLevelInformation levelLoader = goLevelStateSaver.GetComponent<SaveLevelInformation>(); 
 		

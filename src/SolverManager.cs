@@ -27,9 +27,9 @@ public class SolverManager : MonoBehaviour {
 
 		// With no hints left, the pro features object is spawned once; the InputManager flag stops
 		// repeat spawns.
-		bool isProFeaturePreseent = GameObject.FindGameObjectWithTag("InputManager").GetComponent<InputManager>().isProFeaturesPresent;
+		bool isProFeaturePresent = GameObject.FindGameObjectWithTag("InputManager").GetComponent<InputManager>().isProFeaturesPresent;
 
-		if(!isProFeaturePreseent){
+		if(!isProFeaturePresent){
 			Instantiate(proFeatures,transform.position,transform.rotation);
 			GameObject.FindGameObjectWithTag("InputManager").GetComponent<InputManager>().isProFeaturesPresent = true;
 		}

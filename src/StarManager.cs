@@ -15,19 +15,19 @@ public class StarManager : MonoBehaviour {
 	}
 
 	public void CreateStar(){
-		int currLd = gameObject.GetComponent<LevelInformation>().GetLevelNum();
-		int maxLd = GameObject.FindGameObjectWithTag("Saver").GetComponent<SaveLevelInformation>().GetMaxLevel();
+		int levelNum = gameObject.GetComponent<LevelInformation>().GetLevelNum();
+		int maxLevel = GameObject.FindGameObjectWithTag("Saver").GetComponent<SaveLevelInformation>().GetMaxLevel();
 
 		// Levels not yet reached show no stars.
-		if(currLd > maxLd) return;
+		if(levelNum > maxLevel) return;
 
-		int temp = GameObject.FindGameObjectWithTag("Saver").GetComponent<SaveLevelInformation>().GetWorldNum();
+		int worldNum = GameObject.FindGameObjectWithTag("Saver").GetComponent<SaveLevelInformation>().GetWorldNum();
 		GameObject s;
 
-		string prefToInt = temp.ToString() + currLd.ToString();
+		string starsKey = worldNum.ToString() + levelNum.ToString();
 
 		// Reads the rating saved by LevelCompleted; default 0 shows three empty stars.
-		int starsToBeGenerated = PlayerPrefs.GetInt(prefToInt);
+		int starsToBeGenerated = PlayerPrefs.GetInt(starsKey);
 
 		float x= leftMargin + transform.position.x;
 		float y = -0.4f + transform.position.y;
@@ -38,7 +38,7 @@ public class StarManager : MonoBehaviour {
 		{
 
 			s = Instantiate(star,new Vector3(x,y,0.0f),transform.rotation) as GameObject;
-			s.GetComponent<LevelSpriteChanger>().SetLevelSprite(temp);
+			s.GetComponent<LevelSpriteChanger>().SetLevelSprite(worldNum);
 			s.transform.parent = gameObject.transform;
 			x = x + gap;				
 		}
@@ -61,7 +61,7 @@ public class StarManager : MonoBehaviour {
 		for(int i=1;i<=numOfWonStars;i++)
 		{
 			string temp = "WonStar" + i.ToString();
-			gameObject.transform.FindChild(temp).GetComponent<LevelSpriteChanger>().Whoo2();
+			gameObject.transform.FindChild(temp).GetComponent<LevelSpriteChanger>().SetWorldSprite();
 		}
 
 		// text needs at least five entries: indices 0 to 3 by stars won, 4 for a new high score,

@@ -8,12 +8,12 @@ public class WorldNameSpriteChanger : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 	
-		GameObject wrldNum = GameObject.FindGameObjectWithTag("Saver");
+		GameObject levelStateSaver = GameObject.FindGameObjectWithTag("Saver");
 		
-		int temp = wrldNum.GetComponent<SaveLevelInformation>().worldNum;
+		int worldNum = levelStateSaver.GetComponent<SaveLevelInformation>().worldNum;
 		
 		// worldNames is indexed from world 1, so it needs one entry per world.
-		gameObject.GetComponent<TextMesh>().text = worldNames[temp-1];
+		gameObject.GetComponent<TextMesh>().text = worldNames[worldNum-1];
 	}
 	
 
