@@ -6,7 +6,7 @@ public class GetTimer : MonoBehaviour {
 	void Start () {
 		SaveLevelInformation saverRef = GameObject.FindGameObjectWithTag ("Saver").GetComponent<SaveLevelInformation> ();
 		if (gameObject.name == "Gold") {
-			// GetTime takes 3 for gold, 2 for silver, 1 for bronze and 4 for the time taken.
+			// GetTime takes 3 for gold, 2 for silver, 1 for bronze and 4 for the time left.
 			gameObject.GetComponent<TextMesh> ().text = intToTime (saverRef.GetTime (3));
 		} else if (gameObject.name == "Silver") {
 			gameObject.GetComponent<TextMesh> ().text = intToTime (saverRef.GetTime (2));

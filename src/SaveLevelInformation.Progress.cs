@@ -15,7 +15,7 @@ public partial class SaveLevelInformation : MonoBehaviour {
 	public int worldNum;
 	public int[]  maxLevelCompleted;
 
-	float timeTaken = 0.0f;
+	float timeLeft = 0.0f;
 
 	public float volumeStatus;
 
@@ -85,7 +85,7 @@ public partial class SaveLevelInformation : MonoBehaviour {
 		case 3:
 			return gTime;
 		case 4:
-			return (int)timeTaken;
+			return (int)timeLeft;
 		default:
 			return 0;
 
@@ -109,8 +109,8 @@ public partial class SaveLevelInformation : MonoBehaviour {
 		PlayerPrefs.SetInt("World1Leve4Completed",maxLevelCompleted[3]);
 		GameObject.FindGameObjectWithTag("Timer").GetComponent<TimerManager>().StopTimer();
 
-		// The timer counts down, so this is time remaining and a higher value earns more stars.
-		timeTaken = GameObject.FindGameObjectWithTag("Timer").GetComponent<TimerManager>().GetTimer();
+		// The timer counts down, so more time left earns more stars.
+		timeLeft = GameObject.FindGameObjectWithTag("Timer").GetComponent<TimerManager>().GetTimer();
 
 
 		float maxTime =  timeLimit[worldNum-1];
@@ -120,11 +120,11 @@ public partial class SaveLevelInformation : MonoBehaviour {
 		sTime = (int)(maxTime * 0.5f);
 		gTime = (int)(maxTime * 0.75f);
 
-		if((int)timeTaken >= gTime)
+		if((int)timeLeft >= gTime)
 			starsWon = 3;
-		else if((int)timeTaken >= sTime)
+		else if((int)timeLeft >= sTime)
 			starsWon = 2;
-		else if((int)timeTaken >= bTime)
+		else if((int)timeLeft >= bTime)
 			starsWon = 1;
 		else
 			starsWon = 0;
@@ -136,10 +136,10 @@ public partial class SaveLevelInformation : MonoBehaviour {
 
 		// Key is world then level as text, so world 1 level 12 and world 11 level 2 share the key
 		// "112".
-		string temp = worldNum.ToString() + levelNum.ToString();
+		string starsKey = worldNum.ToString() + levelNum.ToString();
 
 		// The default of 10 exceeds any star count, so a first clear never flags a new high score.
-		int prevHighscore = PlayerPrefs.GetInt(temp,10);
+		int prevHighscore = PlayerPrefs.GetInt(starsKey,10);
 
 		if(prevHighscore < starsWon)
 		{
@@ -148,7 +148,7 @@ public partial class SaveLevelInformation : MonoBehaviour {
 
 		// Written on a first clear or a better result, so a worse replay keeps the stored rating.
 		if(prevHighscore == 10 || prevHighscore < starsWon)
-			PlayerPrefs.SetInt(temp,starsWon);
+			PlayerPrefs.SetInt(starsKey,starsWon);
 
 	}
 
