@@ -11,6 +11,6 @@ public class EnableChild : MonoBehaviour {
 	
 	void ChildEnabler() {
 		// The instance is placed at z = 10 and is not kept.
-		GameObject tempRef = (GameObject)Instantiate(child, new Vector3(transform.position.x, transform.position.y, 10f), transform.rotation);
+		Instantiate(child, new Vector3(transform.position.x, transform.position.y, 10f), transform.rotation);
 	}
 }

@@ -16,8 +16,7 @@ public class FirstTimePlaythrough : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// The blur sits at z = -2, behind the prompt elements at z = -5.
-		GameObject tempForBlur = (GameObject) Instantiate (blur, new Vector3(0, 0, -2f),
-			                                           transform.rotation);
+		Instantiate (blur, new Vector3(0, 0, -2f), transform.rotation);
 		// Staggered by 0.1s so the text, yes button and no button appear one after another.
 		Invoke ("GenerateText", 0f);
 		Invoke ("GenerateYesBtn", 0.1f);
